@@ -10,8 +10,8 @@ public class FaceCamera : MonoBehaviour
 	public void Update () 
 	{
 
-			GameObject player = GameObject.FindWithTag("MainCamera");
-			transform.LookAt(player.transform);
+			GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+			transform.LookAt(mainCamera.transform);
 			Quaternion rotation = transform.rotation;
 			// Zeroing x and then z leaves a non-normalized quaternion that Unity renormalizes on
 			// assignment, so only the yaw remains approximately.

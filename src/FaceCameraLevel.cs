@@ -8,8 +8,8 @@ public class FaceCameraLevel : MonoBehaviour {
 	{
 
 			// The object tagged MainCamera is looked up every frame and must exist.
-			GameObject player = GameObject.FindWithTag("MainCamera");
-			transform.LookAt(player.transform);
+			GameObject mainCamera = GameObject.FindWithTag("MainCamera");
+			transform.LookAt(mainCamera.transform);
 			Quaternion rotation = transform.rotation;
 			// Clearing x and z keeps the object upright, turning only around the vertical axis.
 			rotation.x = 0;
